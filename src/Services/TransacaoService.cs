@@ -130,9 +130,10 @@ namespace ObroLor.Backoffice.Business.Services
                     _transacaoRepository.Reembolsada(transacaoId, false);
                 }
 
-                // The same reasoning applies, so a cancellation is sent to the partner even when
-                // RealizarRecarga was never called.
-                if (recargaParceiroRealizarRecarga || !recargaParceiroConfirmarRecarga)
+                // The partner is asked to cancel only a recharge that RealizarRecarga placed and
+                // that was not confirmed; when it never succeeded (no open register, partner
+                // refusal), nothing is sent to the partner.
+                if (recargaParceiroRealizarRecarga && !recargaParceiroConfirmarRecarga)
                     _recargaParceiroAPI.CancelarRecarga(recargaRequest);
 
                 // Rethrowing with "throw ex" resets the stack trace to this line.
