@@ -32,7 +32,7 @@ CREATE TABLE agentes (
 
 CREATE TABLE agentesconfigs (
     agente_id       bigint PRIMARY KEY REFERENCES agentes,
-    percomissao     numeric(15,4) NOT NULL DEFAULT 0,
+    perccomissao    numeric(15,4) NOT NULL DEFAULT 0,
     bolvalmin       numeric(15,2) NOT NULL DEFAULT 0,
     bolvalmax       numeric(15,2) NOT NULL DEFAULT 0,
     bolalerta       integer NOT NULL DEFAULT 0,
