@@ -121,10 +121,9 @@ namespace ObroLor.Backoffice.Business.Services
             }
             catch (Exception ex)
             {
-                // Each side of this OR is true on nearly every failure path, so the new
-                // transaction is cancelled and the refund flag cleared; if the insert never ran,
-                // novaTransacaoId is still 0.
-                if (transacaoIncluir || !transacaoReembolsada || !transacaoReembolsoIncluir)
+                // The new transaction is cancelled and the refund flag cleared only when the insert
+                // ran and the refund was not completed; before the insert there is nothing to undo.
+                if (transacaoIncluir && (!transacaoReembolsada || !transacaoReembolsoIncluir || !recargaParceiroConfirmarRecarga))
                 {
                     _transacaoRepository.Cancelar(novaTransacaoId, ex.Message);
                     _transacaoRepository.Reembolsada(transacaoId, false);
