@@ -18,11 +18,11 @@ namespace ObroLor.Backoffice.Business.Services
             _adiqTransacaoRepository = adiqTransacaoRepository;
         }
 
-        public void Incluir(AdiqTransacao adiqTransacaoente)
+        public void Incluir(AdiqTransacao adiqTransacao)
         {
             try
             {
-                _adiqTransacaoRepository.Incluir(adiqTransacaoente);
+                _adiqTransacaoRepository.Incluir(adiqTransacao);
             }
             catch (Exception ex)
             {
