@@ -53,7 +53,7 @@ namespace ObroLor.Backoffice.Business.Repositories
             {
                 List<Pessoas> pessoas = conexao.Query<Pessoas>(sql, parametros).ToList();
                 foreach (Pessoas pessoa in pessoas)
-                    pessoa.NaturezaDesc = ((PessoaNatureza)(int)pessoa.Natureza).GetDescription();
+                    pessoa.NaturezaDesc = ((PessoaNatureza)pessoa.Natureza).GetDescription();
                 return pessoas;
             }
         }
