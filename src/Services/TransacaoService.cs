@@ -1,5 +1,6 @@
 using ObroLor.Backoffice.Business.Contracts;
 using ObroLor.Backoffice.Business.Entities;
+using ObroLor.Backoffice.Business.Enums;
 using ObroLor.Backoffice.Integration.RecargaParceiro.Contracts;
 using ObroLor.Backoffice.Integration.RecargaParceiro.Models;
 using System;
@@ -68,9 +69,9 @@ namespace ObroLor.Backoffice.Business.Services
 
             try
             {
-                // Device type 1 needs an open register for the same agent, user and device, and
+                // A POS device needs an open register for the same agent, user and device, and
                 // the new transaction is booked to it.
-                if (transacao.TipoDisp == 1)
+                if (transacao.TipoDisp == (int)DispositivoTipo.Pos)
                 {
                     Caixas caixa = _caixaRepository.ObterCaixaAberto(transacao.Agente_Id.Value, transacao.Usuario_Id.Value, transacao.Dispositivo_Id) ?? throw new Exception("Nenhum caixa aberto para a realização do\u00A0reembolso!");
 
@@ -78,7 +79,7 @@ namespace ObroLor.Backoffice.Business.Services
                 }
 
                 transacao.Data = DateTime.Now;
-                transacao.Situacao = 1;
+                transacao.Situacao = (int)TransacaoSituacao.Confirmado;
 
                 // The same entity is reused for the insert, so Transacao_Id is read back from it
                 // afterwards as the new id.

@@ -5,6 +5,7 @@ using System.Text;
 using Utils.Classes;
 using ObroLor.Backoffice.Business.Contracts;
 using ObroLor.Backoffice.Business.Entities;
+using ObroLor.Backoffice.Business.Enums;
 
 namespace ObroLor.Backoffice.Business.Services
 {
@@ -107,8 +108,7 @@ namespace ObroLor.Backoffice.Business.Services
                 Usuarios usuario = _usuarioRepository.Obter(login);
 
                 Validacoes.ValidarSeNulo(usuario, "Nenhum registro encontrado com o usuário informado!");
-                // Situacao 0 counts as inactive here.
-                Validacoes.ValidarSeIgual(usuario.Situacao, 0, "O usuário informado está Inativo!");
+                Validacoes.ValidarSeIgual(usuario.Situacao, (int)AtivoInativo.Inativo, "O usuário informado está Inativo!");
                 Validacoes.ValidarSeVazio(usuario.Email, "O usuário informado não possui e-mail cadastrado para a recuperação de senha!");
                 // novaSenha is stored as given, so the caller decides its form.
                 usuario.Senha = novaSenha;
@@ -139,7 +139,7 @@ namespace ObroLor.Backoffice.Business.Services
             Usuarios usuario = _usuarioRepository.Obter(idUsuario);
 
             Validacoes.ValidarSeNulo(usuario, "Nenhum registro encontrado com o usuário informado");
-            Validacoes.ValidarSeIgual(usuario.Situacao, 0, "O usuário informado está Inativo");
+            Validacoes.ValidarSeIgual(usuario.Situacao, (int)AtivoInativo.Inativo, "O usuário informado está Inativo");
             // At least 4 characters, with no upper limit.
             Validacoes.ValidarTamanho(novaSenha, 4, int.MaxValue, "A Senha deve ter ao menos 4 caracteres");
 
